@@ -40,14 +40,12 @@ namespace MySecurityBE
 
         public override BindingElement Clone()
         {
-            AsymetricSecurityBE clone = new AsymetricSecurityBE(this);
-            return clone;
+            return new AsymetricSecurityBE(this);
         }
 
         public override T GetProperty<T>(BindingContext context)
         {
-            T value = m_asymSecBE.GetProperty<T>(context);
-            return value;
+            return m_asymSecBE.GetProperty<T>(context);
         }
     }
 
@@ -60,8 +58,7 @@ namespace MySecurityBE
 
         protected override BindingElement CreateBindingElement()
         {
-            AsymetricSecurityBE secBE = new AsymetricSecurityBE();
-            return secBE;
+            return new AsymetricSecurityBE();
         }
     }
 }
