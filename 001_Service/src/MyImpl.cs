@@ -61,11 +61,11 @@ namespace Service {
             // for authenticated bindings, otherwise PrimaryIdentity access fails.
             ServiceSecurityContext security = OperationContext.Current.ServiceSecurityContext;
             Console.WriteLine(security.PrimaryIdentity.Name + System.Environment.NewLine + security.PrimaryIdentity.AuthenticationType);
-            getTimeResponse GreetingText = new getTimeResponse();
-            GreetingText.getTimeResult = new ReturnData();
+            getTimeResponse response = new getTimeResponse();
+            response.getTimeResult = new ReturnData();
             // The greeting is fixed; the request's names are never read.
-            GreetingText.getTimeResult.Greeting = "hi";
-            return GreetingText;
+            response.getTimeResult.Greeting = "hi";
+            return response;
         }
 
         public string DoSomething(string wow) {
