@@ -32,9 +32,9 @@ namespace Service {
 
                 var dispatcher = (System.ServiceModel.Dispatcher.ChannelDispatcher)k;
 
-                foreach (var ud in dispatcher.Endpoints) {
+                foreach (var endpointDispatcher in dispatcher.Endpoints) {
 
-                    Console.WriteLine(ud.EndpointAddress.Uri.AbsoluteUri);
+                    Console.WriteLine(endpointDispatcher.EndpointAddress.Uri.AbsoluteUri);
 
 
 
@@ -46,7 +46,7 @@ namespace Service {
 
                     // Description endpoints are matched by URI; a listener with no matching
                     // description entry prints no binding elements.
-                    var ep = host.Description.Endpoints.Find(ud.EndpointAddress.Uri);
+                    var ep = host.Description.Endpoints.Find(endpointDispatcher.EndpointAddress.Uri);
 
                     if (ep != null) {
 
